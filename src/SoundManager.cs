@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The scene's sound manager, which ManagerBase finds by type.
+/// </summary>
+public class SoundManager : MonoBehaviour
+{
+}
