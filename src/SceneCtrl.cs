@@ -1,7 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 [RequireComponent(typeof(CanvasGroup))]
-public class SceneCtrl : MonoBehaviour
+public class SceneCtrl : MonoBehaviour, ICanvasRaycastFilter
 {
     [HideInInspector]
     public CanvasGroup _cg;

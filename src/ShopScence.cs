@@ -43,12 +43,12 @@ public class ShopScence : SceneCtrl
     void OnEnable()
     {
         SetSkinShow();
-        // With AdsState.None the ad button is hidden. Nothing here shows it again.
+        // With AdsState.None the ad button is hidden, with All it is shown again.
         switch (GameAddSet.adsState)
         {
             case AdsState.All:
                 {
-
+                    watchAdsBtn.gameObject.SetActive(true);
                 }
                 break;
             case AdsState.None:
@@ -87,15 +87,15 @@ public class ShopScence : SceneCtrl
             int tempprice = SkinConfig.Instance.Infos[i].Price;
             string tempname = SkinConfig.Instance.Infos[i].Name;
             bool buyed;
-            // A stored value of 1 produces buyed = false. Any other value, including a missing
-            // key, produces true.
+            // A stored value of 1 means bought. Any other value, including a missing key, means
+            // not bought.
             if (PlayerPrefs.GetInt("skin" + tempid) == 1)
             {
-                buyed = false;
+                buyed = true;
             }
             else
             {
-                buyed = true;
+                buyed = false;
             }
             SkinInfo skin = new SkinInfo(tempid, tempprice, buyed, tempname);
             // Builds one item per config entry each time the shop opens. OnDisable destroys them.
@@ -114,8 +114,8 @@ public class ShopScence : SceneCtrl
     }
     void WatchAds()
     {
-        // Only blocks above 10, so an 11th reward can still be granted at 10 of 10.
-        if (GameManager.ADTimes > 10)
+        // Blocks at 10 of 10, the limit that adsInfo shows.
+        if (GameManager.ADTimes >= 10)
         {
             return;
         }
@@ -127,6 +127,7 @@ public class ShopScence : SceneCtrl
                 // count is saved so it survives restarts.
                 GameManager.ADTimes++;
                 GameManager.Gold = GameManager.Gold + 5;
+                DoCoin();
                 adsInfo.text = "观看广告得金币            " + GameManager.ADTimes + "/10";
                 PlayerPrefs.SetInt("ADTimes", GameManager.ADTimes);
                 GameAddSet.Instance.ToastText("恭喜获得5金币");
