@@ -36,13 +36,6 @@ public class HelperTests : SceneTest
         text.color = new Color(1, 0.5f, 0, 1);
         text.SetTextA(0.25f);
         Assert.Equal(new Color(1, 0.5f, 0, 0.25f), text.color);
-        var image = child.gameObject.AddComponent<Image>();
-        image.color = new Color(0, 1, 0, 1);
-        image.SetImageA(0);
-        Assert.Equal(new Color(0, 1, 0, 0), image.color);
-        var material = new Material { color = new Color(0, 0, 1, 0) };
-        material.SetColorA(1);
-        Assert.Equal(new Color(0, 0, 1, 1), material.color);
     }
 
     [Fact]

@@ -22,9 +22,7 @@ namespace UnityEngine
         static List<Routine> routines = new List<Routine>();
         static int frame;
 
-        /// <summary>
-        /// Every object of the scene, parents before their children: the order in which UI is drawn.
-        /// </summary>
+        // Every object of the scene, parents before their children: the order in which UI is drawn.
         public static IEnumerable<Transform> Tree(IEnumerable<Transform> level = null)
         {
             foreach (var t in (level ?? roots).ToList())
@@ -49,10 +47,8 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>
-        /// Runs frames for the given seconds at a fixed step of 1/60 s, each as Unity does: Start,
-        /// Update, coroutines, tweens, LateUpdate, then the destroys that are due.
-        /// </summary>
+        // Runs frames for the given seconds at a fixed step of 1/60 s, each as Unity does: Start,
+        // Update, coroutines, tweens, LateUpdate, then the destroys that are due.
         public static void Run(float seconds)
         {
             for (int n = (int)System.MathF.Round(seconds * 60); n > 0; n--)
@@ -108,21 +104,17 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Makes the object a prefab that Resources.Load finds under the path. It leaves the scene,
-        /// so it gets no messages and no Find; register it before adding components.
-        /// </summary>
+        // Makes the object a prefab that Resources.Load finds under the path. It leaves the scene,
+        // so it gets no messages and no Find; register it before adding components.
         public static void Register(string path, GameObject prefab)
         {
             roots.Remove(prefab.transform);
             Resources.assets[path] = prefab;
         }
 
-        /// <summary>
-        /// A tap reaches onClick only when the button is active, every ICanvasRaycastFilter on it
-        /// or its parents lets it through, and no active full-screen Image (1080 x 1920, the
-        /// ForbidClick overlay's size) is drawn after it. Returns whether it reached.
-        /// </summary>
+        // A tap reaches onClick only when the button is active, every ICanvasRaycastFilter on it
+        // or its parents lets it through, and no active full-screen Image (1080 x 1920, the
+        // ForbidClick overlay's size) is drawn after it. Returns whether it reached.
         public static bool Tap(Button button)
         {
             if (!button.gameObject.activeInHierarchy) return false;
@@ -137,9 +129,7 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>
-        /// Destroys every object of the scene and clears the loop, the prefabs and the clock, for a test.
-        /// </summary>
+        // Destroys every object of the scene and clears the loop, the prefabs and the clock, for a test.
         public static void Reset()
         {
             roots.ToList().ForEach(t => DestroyNow(t.gameObject));
