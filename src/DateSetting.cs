@@ -137,14 +137,12 @@ public static class DateSetting
     /// </summary>
     public static void SetTextA(this Text text, float a)
     {
-        Color newcolor = new Color(text.color.r, text.color.g, text.color.b, a);
-        text.color = newcolor;
+        text.color = new Color(text.color.r, text.color.g, text.color.b, a);
     }
 
     public static void SetImageA(this Image image, float a)
     {
-        Color newcolor = new Color(image.color.r, image.color.g, image.color.b, a);
-        image.color = newcolor;
+        image.color = new Color(image.color.r, image.color.g, image.color.b, a);
     }
 
     /// <summary>
@@ -152,7 +150,6 @@ public static class DateSetting
     /// </summary>
     public static void SetColorA(this Material matrial, float a)
     {
-        Color color = new Color(matrial.color.r, matrial.color.g, matrial.color.b, a);
-        matrial.color = color;
+        matrial.color = new Color(matrial.color.r, matrial.color.g, matrial.color.b, a);
     }
 }

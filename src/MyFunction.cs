@@ -13,7 +13,6 @@ public class MyFunction
     {
         // Z is zeroed so depth never tilts the angle out of the screen plane.
         direction.z = 0;
-        float angle = Vector3.Angle(direction, Vector3.right);
         if (direction.y >= 0)
         {
             return Vector3.Angle(direction, Vector3.right);
@@ -27,7 +26,6 @@ public class MyFunction
     public static float Angle360(Vector3 direction)
     {
         direction.z = 0;
-        float angle = Vector3.Angle(direction, Vector3.right);
         if (direction.y >= 0)
         {
             return Vector3.Angle(direction, Vector3.right);
@@ -45,8 +43,7 @@ public class MyFunction
     {
         pos1.z = 0;
         pos2.z = 0;
-        var v3 = pos1 - pos2;
-        return v3.magnitude;
+        return (pos1 - pos2).magnitude;
     }
     /// <summary>
     /// 延时操作 ,
@@ -77,9 +74,7 @@ public class MyFunction
         st.Start();
         action();
         st.Stop();
-        TimeSpan ts = st.Elapsed;
-        double timespan = ts.TotalMilliseconds;
-        Debug.Log(timespan);
+        Debug.Log(st.Elapsed.TotalMilliseconds);
     }
 
 }
