@@ -119,7 +119,7 @@ public class ShopScence : SceneCtrl
         {
             return;
         }
-        TJSDKBase.Instance.ShowIncent(new System.Action<bool>((success) =>
+        TJSDKBase.Instance.ShowIncent((success) =>
         {
             if (success)
             {
@@ -136,6 +136,6 @@ public class ShopScence : SceneCtrl
             {
                 GameAddSet.Instance.ToastText("暂无广告");
             }
-        }), null);
+        }, null);
     }
 }
