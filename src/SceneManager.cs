@@ -64,8 +64,8 @@ public class SceneManager : MonoBehaviour
     {
         instance = this;
         // Any array assigned in the Inspector is replaced by the lookup below.
-        Scenes = new SceneCtrl[8];
-        for (int i = 0; i < 8; i++)
+        Scenes = new SceneCtrl[(int)SceneName.none];
+        for (int i = 0; i < (int)SceneName.none; i++)
         {
             Scenes[i] = MainCanvas.Find(((SceneName)i).ToString()).GetComponent<SceneCtrl>();
         }
