@@ -18,7 +18,7 @@ public static class Scene
 
         // The screens start inactive, so each wakes when SceneManager first opens it.
         var canvas = new GameObject("MainCanvas").transform;
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < (int)SceneManager.SceneName.none; i++)
         {
             var screen = Child(((SceneManager.SceneName)i).ToString(), canvas).gameObject;
             screen.SetActive(false);
